@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace CCGFramework
 {
-    internal class VirtualCardUnity
+    public class VirtualCardUnity
     {
         /*
          * The VirtualCard class contains all of the data associated
